@@ -39,6 +39,50 @@ public static class Host {
         }
     }
 
+    // A ship carrying AI, with a MasterWaypoint at (0, 50, 0) whose three children are waypoints round (0, 0, 0).
+    public static AI WaypointShip() {
+        GameObject master = Make("MasterWaypoint", new Vector3(0f, 50f, 0f));
+        Make("Waypoint", new Vector3(10f, -50f, 0f), master.transform);
+        Make("Waypoint", new Vector3(-10f, -50f, 0f), master.transform);
+        Make("Waypoint", new Vector3(0f, -50f, 10f), master.transform);
+        AI ai = Make("Enemy").AddComponent<AI>();
+        ai.MasterWaypoint = master;
+        ai.MoveSpeed = 10;
+        return ai;
+    }
+
+    // A Player, and a fighter with a shot template, a shotSpawn child and badShip its own object.
+    public static AIsfire Fighter(string tag, Vector3 position) {
+        Make("Player");
+        GameObject shot = Make("EnemyBullet", default, Templates());
+        shot.AddComponent<Rigidbody>();
+        shot.AddComponent<Collider>();
+        GameObject fighter = Make(tag, position);
+        fighter.AddComponent<Rigidbody>();
+        fighter.AddComponent<Collider>();
+        AIsfire ai = fighter.AddComponent<AIsfire>();
+        ai.shot = shot;
+        ai.shotSpawn = Make("ShotSpawn", new Vector3(0f, 0f, 1f), fighter.transform);
+        ai.badShip = fighter;
+        ai.fireRate = 0.5f;
+        return ai;
+    }
+
+    // Four generators tagged Gen1 to Gen4, each carrying the script with all eight references set,
+    // and their power plants Genp1 to Genp4.
+    public static GeneratorCtrl[] Generators() {
+        GameObject[] gens = Enumerable.Range(1, 4).Select(i => Make("Gen" + i, new Vector3(20f * i, 0f, 0f))).ToArray();
+        GameObject[] plants = Enumerable.Range(1, 4).Select(i => Make("Genp" + i, new Vector3(20f * i, 0f, 10f))).ToArray();
+        return gens.Select(gen => {
+            gen.AddComponent<Collider>();
+            GeneratorCtrl ctrl = gen.AddComponent<GeneratorCtrl>();
+            ctrl.Gen1 = gens[0]; ctrl.Gen2 = gens[1]; ctrl.Gen3 = gens[2]; ctrl.Gen4 = gens[3];
+            ctrl.Genp1 = plants[0]; ctrl.Genp2 = plants[1]; ctrl.Genp3 = plants[2]; ctrl.Genp4 = plants[3];
+            ctrl.Victory = "Victory";
+            return ctrl;
+        }).ToArray();
+    }
+
     // An asteroid with its burst points 3 away, each facing out; its own origin field points at itself.
     public static AsteroidControl Asteroid(string tag, int bursts, Vector3 position, Transform parent, GameObject next) {
         GameObject go = Make(tag, position, parent);

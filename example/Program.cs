@@ -8,13 +8,13 @@ using static Host;
 static class Program {
 
     static void Main() {
-        Waypoints();
-        Fighter();
-        Asteroids();
-        Escort();
-        Generators();
-        LevelChange();
-        Button();
+        WaypointScene();
+        FighterScene();
+        AsteroidScene();
+        EscortScene();
+        GeneratorScene();
+        LevelScene();
+        ButtonScene();
     }
 
     static void Show(string line) {
@@ -26,15 +26,9 @@ static class Program {
         NewScene(scene);
     }
 
-    static void Waypoints() {
+    static void WaypointScene() {
         Title("AI");
-        GameObject master = Make("MasterWaypoint", new Vector3(0f, 50f, 0f));
-        Make("Waypoint", new Vector3(10f, -50f, 0f), master.transform);
-        Make("Waypoint", new Vector3(-10f, -50f, 0f), master.transform);
-        Make("Waypoint", new Vector3(0f, -50f, 10f), master.transform);
-        AI ai = Make("Enemy").AddComponent<AI>();
-        ai.MasterWaypoint = master;
-        ai.MoveSpeed = 10;
+        AI ai = WaypointShip();
         Show("waypoints at (10, 0, 0), (-10, 0, 0) and (0, 0, 10); the master at (0, 50, 0)");
         for (int second = 1; second <= 6; second++) {
             Steps(50);
@@ -42,20 +36,10 @@ static class Program {
         }
     }
 
-    static void Fighter() {
+    static void FighterScene() {
         Title("AIsfire");
-        Make("Player");
-        GameObject shot = Make("EnemyBullet", default, Templates());
-        shot.AddComponent<Rigidbody>();
-        shot.AddComponent<Collider>();
-        GameObject fighter = Make("Enemy", new Vector3(0f, 0f, 300f));
-        fighter.AddComponent<Rigidbody>();
-        fighter.AddComponent<Collider>();
-        AIsfire ai = fighter.AddComponent<AIsfire>();
-        ai.shot = shot;
-        ai.shotSpawn = Make("ShotSpawn", new Vector3(0f, 0f, 1f), fighter.transform);
-        ai.badShip = fighter;
-        ai.fireRate = 0.5f;
+        AIsfire ai = Fighter("Enemy", new Vector3(0f, 0f, 300f));
+        GameObject fighter = ai.gameObject;
         ai.accuracy = 2f;
         for (int half = 1; half <= 18; half++) {
             Steps(25);
@@ -66,7 +50,7 @@ static class Program {
         Show("fighter in the scene: " + (bool)fighter);
     }
 
-    static void Asteroids() {
+    static void AsteroidScene() {
         Title("AsteroidControl");
         AsteroidControl large = AsteroidField(new Vector3(0f, 0f, 50f));
         Count("at first");
@@ -90,7 +74,7 @@ static class Program {
         Show(what + ": " + string.Join(", ", sizes.Select(size => $"{GameObject.FindGameObjectsWithTag(size).Length} {size}")));
     }
 
-    static void Escort() {
+    static void EscortScene() {
         Title("BadMothership");
         Make("MotherShip");
         GameObject escort = Make("Escort", new Vector3(600f, 0f, 800f));
@@ -102,25 +86,18 @@ static class Program {
         }
     }
 
-    static void Generators() {
+    static void GeneratorScene() {
         Title("GeneratorCtrl");
-        GameObject[] gens = Enumerable.Range(1, 4).Select(i => Make("Gen" + i, new Vector3(20f * i, 0f, 0f))).ToArray();
-        GameObject[] plants = Enumerable.Range(1, 4).Select(i => Make("Genp" + i, new Vector3(20f * i, 0f, 10f))).ToArray();
-        foreach (GameObject gen in gens) {
-            gen.AddComponent<Collider>();
-            GeneratorCtrl ctrl = gen.AddComponent<GeneratorCtrl>();
-            ctrl.Gen1 = gens[0]; ctrl.Gen2 = gens[1]; ctrl.Gen3 = gens[2]; ctrl.Gen4 = gens[3];
-            ctrl.Genp1 = plants[0]; ctrl.Genp2 = plants[1]; ctrl.Genp3 = plants[2]; ctrl.Genp4 = plants[3];
-            ctrl.Victory = "Victory";
-        }
-        for (int i = 0; i < gens.Length; i++) {
-            Hit(gens[i], "PlayerBullet", 4);
-            string active = string.Join(" ", gens.Concat(plants).Where(o => o && o.activeSelf).Select(o => o.name));
+        GeneratorCtrl[] ctrls = Generators();
+        GameObject[] all = { ctrls[0].Gen1, ctrls[0].Gen2, ctrls[0].Gen3, ctrls[0].Gen4, ctrls[0].Genp1, ctrls[0].Genp2, ctrls[0].Genp3, ctrls[0].Genp4 };
+        for (int i = 0; i < ctrls.Length; i++) {
+            Hit(ctrls[i].gameObject, "PlayerBullet", 4);
+            string active = string.Join(" ", all.Where(o => o && o.activeSelf).Select(o => o.name));
             Show($"4 bullets on Gen{i + 1}; active: {(active == "" ? "none" : active)}; scene {SceneManager.GetActiveScene().name}");
         }
     }
 
-    static void LevelChange() {
+    static void LevelScene() {
         Title("ChangeLevel");
         GameObject trigger = Make("Gate");
         trigger.AddComponent<Collider>();
@@ -136,7 +113,7 @@ static class Program {
         Show("a menu button calls changeScene(); scene " + SceneManager.GetActiveScene().name);
     }
 
-    static void Button() {
+    static void ButtonScene() {
         Title("ButtonPress");
         Make("Button").AddComponent<ButtonPress>();
         for (int frame = 0; frame < 100; frame++) {

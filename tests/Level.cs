@@ -1,23 +1,19 @@
-using UnityEngine;
-using UnityEngine.SceneManagement;
+using System;
+using System.IO;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts in a fresh scene, and builds and steps it as the host's part does.
-public abstract class Level {
+// Each test starts in a fresh scene, built and stepped by the host's part; Log holds what is written.
+public abstract class Level : IDisposable {
+    readonly TextWriter console = Console.Out;
+    protected readonly StringWriter Log = new StringWriter();
+
     protected Level() {
-        SceneManager.LoadScene("Test");
-        Engine.Step();
+        Host.NewScene("Test");
+        Console.SetOut(Log);
     }
 
-    protected static GameObject Make(string tag, Vector3 position = default, Transform parent = null) {
-        var go = new GameObject(tag) { tag = tag };
-        go.transform.parent = parent;
-        go.transform.localPosition = position;
-        return go;
-    }
-
-    protected static void Steps(int count) {
-        for (int i = 0; i < count; i++) Engine.Step();
+    public void Dispose() {
+        Console.SetOut(console);
     }
 }
