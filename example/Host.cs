@@ -69,18 +69,18 @@ public static class Host {
     }
 
     // Four generators tagged Gen1 to Gen4, each carrying the script with all eight references set,
-    // and their power plants Genp1 to Genp4.
-    public static GeneratorCtrl[] Generators() {
+    // and their power plants Genp1 to Genp4: the eight, in that order.
+    public static GameObject[] Generators() {
         GameObject[] gens = Enumerable.Range(1, 4).Select(i => Make("Gen" + i, new Vector3(20f * i, 0f, 0f))).ToArray();
         GameObject[] plants = Enumerable.Range(1, 4).Select(i => Make("Genp" + i, new Vector3(20f * i, 0f, 10f))).ToArray();
-        return gens.Select(gen => {
+        foreach (GameObject gen in gens) {
             gen.AddComponent<Collider>();
             GeneratorCtrl ctrl = gen.AddComponent<GeneratorCtrl>();
             ctrl.Gen1 = gens[0]; ctrl.Gen2 = gens[1]; ctrl.Gen3 = gens[2]; ctrl.Gen4 = gens[3];
             ctrl.Genp1 = plants[0]; ctrl.Genp2 = plants[1]; ctrl.Genp3 = plants[2]; ctrl.Genp4 = plants[3];
             ctrl.Victory = "Victory";
-            return ctrl;
-        }).ToArray();
+        }
+        return gens.Concat(plants).ToArray();
     }
 
     // An asteroid with its burst points 3 away, each facing out; its own origin field points at itself.
@@ -89,8 +89,9 @@ public static class Host {
         go.AddComponent<Rigidbody>();
         go.AddComponent<Collider>();
         var asteroid = go.AddComponent<AsteroidControl>();
-        Transform[] points = Enumerable.Range(0, bursts).Select(i => Make("Burst", default, go.transform).transform).ToArray();
+        var points = new Transform[bursts];
         for (int i = 0; i < bursts; i++) {
+            points[i] = Make("Burst", default, go.transform).transform;
             points[i].localRotation = Quaternion.Euler(0f, 360f * i / bursts, 0f);
             points[i].localPosition = points[i].localRotation * new Vector3(0f, 0f, 3f);
         }

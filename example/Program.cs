@@ -88,10 +88,9 @@ static class Program {
 
     static void GeneratorScene() {
         Title("GeneratorCtrl");
-        GeneratorCtrl[] ctrls = Generators();
-        GameObject[] all = { ctrls[0].Gen1, ctrls[0].Gen2, ctrls[0].Gen3, ctrls[0].Gen4, ctrls[0].Genp1, ctrls[0].Genp2, ctrls[0].Genp3, ctrls[0].Genp4 };
-        for (int i = 0; i < ctrls.Length; i++) {
-            Hit(ctrls[i].gameObject, "PlayerBullet", 4);
+        GameObject[] all = Generators();
+        for (int i = 0; i < 4; i++) {
+            Hit(all[i], "PlayerBullet", 4);
             string active = string.Join(" ", all.Where(o => o && o.activeSelf).Select(o => o.name));
             Show($"4 bullets on Gen{i + 1}; active: {(active == "" ? "none" : active)}; scene {SceneManager.GetActiveScene().name}");
         }

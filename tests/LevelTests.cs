@@ -23,8 +23,7 @@ public class LevelTests : Level {
 
     [Fact]
     public void GeneratorsShutDownByFourBulletsEachAndGenerator4WinsTheLevel() {
-        GeneratorCtrl[] ctrls = Generators();
-        GameObject[] all = { ctrls[0].Gen1, ctrls[0].Gen2, ctrls[0].Gen3, ctrls[0].Gen4, ctrls[0].Genp1, ctrls[0].Genp2, ctrls[0].Genp3, ctrls[0].Genp4 };
+        GameObject[] all = Generators();
         all[1].SetActive(false);
         all[6].SetActive(false);
         Engine.Step();
