@@ -31,9 +31,8 @@ public class AI : MonoBehaviour {
             waypoints = MasterWaypoint.GetComponentsInChildren<Transform>();
         }
  
-        // The upper bound is exclusive, so this picks from 1 to Length - 1. At least two entries
-        // are needed so that index 1 exists.
-        randomway = Random.Range(1, waypoints.Length); // where to move next
+        // The upper bound is exclusive. Index 0 is skipped only when it is the master's own Transform.
+        randomway = Random.Range(MasterWaypoint != null ? 1 : 0, waypoints.Length); // where to move next
 	}
 	
 	// Movement runs in the fixed update
@@ -42,10 +41,10 @@ public class AI : MonoBehaviour {
             case AI_State.flying:
 
                 // Once we are closer than 0.95f to the current waypoint
-                // we pick a new random one. Index 0 is the master waypoint
-                // itself, so it is skipped.
+                // we pick a new random one. Index 0 is skipped when it is the
+                // master waypoint itself.
                 if(Vector3.Distance(transform.position,waypoints[randomway].transform.position) < 0.95f){
-                    randomway = Random.Range(1, waypoints.Length);
+                    randomway = Random.Range(MasterWaypoint != null ? 1 : 0, waypoints.Length);
                 }
 
                 // We need it to point into the direction between our object

@@ -45,8 +45,8 @@ public class BadMothership : MonoBehaviour {
 
         pDist = Vector3.Distance(MotherShip.position, transform.position);
 
-        // Below 500 nothing here changes the velocity, so the last velocity set is kept.
-        if (pDist >= 500f)
+        // Below 500 it flies on only while still closing in, and stops once nearer than 470.
+        if (pDist >= 500f || moving)
         {
             transform.LookAt(MotherShip);
             moving = true;

@@ -27,11 +27,16 @@ public class ButtonPress : MonoBehaviour {
                 }
 
             }
-            catch (System.Exception)
+            catch (System.TimeoutException)
             {
                 // read timeouts are expected when no button was pressed
             }
 
         }
+    }
+
+    // Releases the port when the object is destroyed or the scene changes
+    void OnDestroy () {
+        sp.Close();
     }
 }

@@ -126,8 +126,8 @@ public class GeneratorCtrl : MonoBehaviour {
 
         }
 
-        // Check the generator references and load the victory scene
-        if (Gen1 && Gen2 && Gen3 && Gen4 == false)
+        // Load the victory scene once all four generators are cleared or shut down
+        if (!(Gen1 && Gen1.activeSelf) && !(Gen2 && Gen2.activeSelf) && !(Gen3 && Gen3.activeSelf) && !(Gen4 && Gen4.activeSelf))
         {
             SceneManager.LoadScene(Victory);
             

@@ -7,7 +7,7 @@ using Xunit;
 
 public class ButtonTests : Level {
     [Fact]
-    public void ButtonPressLogsTrueForEachByte1ThatTheDeviceSends() {
+    public void ButtonPressLogsTrueForEachByte1ThatTheDeviceSendsAndReleasesThePortWithTheScene() {
         string device = Path.Combine(AppContext.BaseDirectory, "../../../../stubs/button.py");
         File.Delete("Com3");
         Process button = Process.Start("python3", device + " 1 0 1");
@@ -19,6 +19,9 @@ public class ButtonTests : Level {
                 Thread.Sleep(20);
             }
             Assert.Equal(2, Log.ToString().Split('\n').Count(line => line.Trim() == "True"));
+            string pty = new FileInfo("Com3").LinkTarget;
+            Host.NewScene("Next");
+            Assert.DoesNotContain(pty, Directory.GetFiles("/proc/self/fd").Select(fd => new FileInfo(fd).LinkTarget));
         }
         finally {
             button.Kill();

@@ -22,7 +22,7 @@ public class LevelTests : Level {
     }
 
     [Fact]
-    public void GeneratorsShutDownByFourBulletsEachAndGenerator4WinsTheLevel() {
+    public void GeneratorsShutDownByFourBulletsEachAndTheLastOneWinsTheLevel() {
         GameObject[] all = Generators();
         all[1].SetActive(false);
         all[6].SetActive(false);
@@ -33,10 +33,10 @@ public class LevelTests : Level {
         Assert.True(all[0].activeSelf);
         Hit(all[0], "PlayerBullet");
         Assert.Equal(new[] { 1, 2, 3, 5, 6, 7 }, Enumerable.Range(0, 8).Where(i => all[i].activeSelf));
-        Hit(all[1], "PlayerBullet", 4);
-        Hit(all[2], "PlayerBullet", 4);
-        Assert.Equal("Test", SceneManager.GetActiveScene().name);
         Hit(all[3], "PlayerBullet", 4);
+        Hit(all[1], "PlayerBullet", 4);
+        Assert.Equal("Test", SceneManager.GetActiveScene().name);
+        Hit(all[2], "PlayerBullet", 4);
         Assert.Equal("Victory", SceneManager.GetActiveScene().name);
     }
 }

@@ -21,9 +21,9 @@ public class ShipTests : Level {
     }
 
     [Fact]
-    public void AIWithoutAMasterUsesTheWaypointsItWasGiven() {
+    public void AIWithoutAMasterUsesTheWaypointsItWasGivenFromTheFirst() {
         AI ai = Make("Ship").AddComponent<AI>();
-        ai.waypoints = new[] { Make("Waypoint", new Vector3(0f, 0f, -10f)).transform, Make("Waypoint", new Vector3(10f, 0f, 0f)).transform };
+        ai.waypoints = new[] { Make("Waypoint", new Vector3(10f, 0f, 0f)).transform };
         ai.MoveSpeed = 10;
         Steps(40);
         Assert.Equal(8f, ai.transform.position.x, 3);
@@ -76,7 +76,7 @@ public class ShipTests : Level {
     }
 
     [Fact]
-    public void BadMothershipFliesToTheMothershipFrom500AndLeavesItsVelocityNearer() {
+    public void BadMothershipFliesToTheMothershipFrom500AndStopsWithin470() {
         Make("MotherShip");
         GameObject escort = Make("Escort", new Vector3(300f, 0f, 400f));
         Rigidbody body = escort.AddComponent<Rigidbody>();
@@ -84,9 +84,8 @@ public class ShipTests : Level {
         Engine.Step();
         Assert.Equal(-150f, body.velocity.x, 2);
         Assert.Equal(-200f, body.velocity.z, 2);
-        Engine.Step();
-        body.velocity = new Vector3(1f, 2f, 3f);
-        Engine.Step();
-        Assert.Equal(2f, body.velocity.y);
+        Steps(20);
+        Assert.Equal(0f, Vector3.Distance(body.velocity, default));
+        Assert.InRange(escort.GetComponent<BadMothership>().pDist, 465f, 470f);
     }
 }

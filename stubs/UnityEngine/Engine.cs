@@ -58,7 +58,7 @@ namespace UnityEngine {
         }
 
         // Calls the script's own method of that name, if it has one; what it throws is written out.
-        static void Call(MonoBehaviour behaviour, string name, params object[] args) {
+        internal static void Call(MonoBehaviour behaviour, string name, params object[] args) {
             if (!behaviour.started || !behaviour.gameObject.activeInHierarchy) return;
             MethodInfo method = behaviour.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             try {

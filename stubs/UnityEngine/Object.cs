@@ -15,10 +15,11 @@ namespace UnityEngine {
             return (object)obj != null && !obj.destroyed;
         }
 
-        // The object and its children leave the scene.
+        // The object and its children leave the scene, after their scripts' OnDestroy.
         public static void Destroy(Object obj) {
             GameObject go = obj as GameObject;
             if (!go) return;
+            foreach (MonoBehaviour behaviour in go.GetComponentsInChildren<MonoBehaviour>()) Engine.Call(behaviour, "OnDestroy");
             go.transform.parent = null;
             foreach (Transform each in go.GetComponentsInChildren<Transform>()) {
                 each.gameObject.destroyed = true;
