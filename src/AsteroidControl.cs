@@ -98,16 +98,16 @@ public class AsteroidControl : MonoBehaviour {
             // Each burst point spawns one piece at its position and pushes it along its own
             // forward with force 75. The burst points and origin objects for the tag in use must
             // all be assigned.
-            newSpawn = (GameObject)Instantiate(MediumOrigin, new Vector3(LBurst.transform.position.x, LBurst.transform.position.y, LBurst.transform.position.z), LBurst.transform.rotation);
+            newSpawn = Instantiate(MediumOrigin, new Vector3(LBurst.transform.position.x, LBurst.transform.position.y, LBurst.transform.position.z), LBurst.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(LBurst.forward * 75);
 
-            newSpawn = (GameObject)Instantiate(MediumOrigin, new Vector3(LBurst1.transform.position.x, LBurst1.transform.position.y, LBurst1.transform.position.z), LBurst1.transform.rotation);
+            newSpawn = Instantiate(MediumOrigin, new Vector3(LBurst1.transform.position.x, LBurst1.transform.position.y, LBurst1.transform.position.z), LBurst1.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(LBurst1.forward * 75);
 
-            newSpawn = (GameObject)Instantiate(MediumOrigin, new Vector3(LBurst2.transform.position.x, LBurst2.transform.position.y, LBurst2.transform.position.z), LBurst2.transform.rotation);
+            newSpawn = Instantiate(MediumOrigin, new Vector3(LBurst2.transform.position.x, LBurst2.transform.position.y, LBurst2.transform.position.z), LBurst2.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(LBurst2.forward * 75);
 
-            newSpawn = (GameObject)Instantiate(MediumOrigin, new Vector3(LBurst3.transform.position.x, LBurst3.transform.position.y, LBurst3.transform.position.z), LBurst3.transform.rotation);
+            newSpawn = Instantiate(MediumOrigin, new Vector3(LBurst3.transform.position.x, LBurst3.transform.position.y, LBurst3.transform.position.z), LBurst3.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(LBurst3.forward * 75);
 
             // One large asteroid yields 4 medium, then 12 small, then 24 rocks in total.
@@ -118,13 +118,13 @@ public class AsteroidControl : MonoBehaviour {
         // A medium asteroid splits into three small ones.
         if (this.gameObject.tag == "MediumAsteroid" && AsteroidHealth <= 0)
         {
-            newSpawn = (GameObject)Instantiate(SmallOrigin, new Vector3(MBurst.transform.position.x, MBurst.transform.position.y, MBurst.transform.position.z), MBurst.transform.rotation);
+            newSpawn = Instantiate(SmallOrigin, new Vector3(MBurst.transform.position.x, MBurst.transform.position.y, MBurst.transform.position.z), MBurst.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(MBurst.forward * 75);
 
-            newSpawn = (GameObject)Instantiate(SmallOrigin, new Vector3(MBurst1.transform.position.x, MBurst1.transform.position.y, MBurst1.transform.position.z), MBurst1.transform.rotation);
+            newSpawn = Instantiate(SmallOrigin, new Vector3(MBurst1.transform.position.x, MBurst1.transform.position.y, MBurst1.transform.position.z), MBurst1.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(MBurst1.forward * 75);
 
-            newSpawn = (GameObject)Instantiate(SmallOrigin, new Vector3(MBurst2.transform.position.x, MBurst2.transform.position.y, MBurst2.transform.position.z), MBurst2.transform.rotation);
+            newSpawn = Instantiate(SmallOrigin, new Vector3(MBurst2.transform.position.x, MBurst2.transform.position.y, MBurst2.transform.position.z), MBurst2.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(MBurst2.forward * 75);
 
             Destroy(MediumOrigin);
@@ -133,10 +133,10 @@ public class AsteroidControl : MonoBehaviour {
         // A small asteroid splits into two rocks, the last tier.
         if (this.gameObject.tag == "SmallAsteroid" && AsteroidHealth <= 0)
         {
-            newSpawn = (GameObject)Instantiate(RockOrigin, new Vector3(SBurst.transform.position.x, SBurst.transform.position.y, SBurst.transform.position.z), SBurst.transform.rotation);
+            newSpawn = Instantiate(RockOrigin, new Vector3(SBurst.transform.position.x, SBurst.transform.position.y, SBurst.transform.position.z), SBurst.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(SBurst.forward * 75);
 
-            newSpawn = (GameObject)Instantiate(RockOrigin, new Vector3(SBurst1.transform.position.x, SBurst1.transform.position.y, SBurst1.transform.position.z), SBurst1.transform.rotation);
+            newSpawn = Instantiate(RockOrigin, new Vector3(SBurst1.transform.position.x, SBurst1.transform.position.y, SBurst1.transform.position.z), SBurst1.transform.rotation);
             newSpawn.GetComponent<Rigidbody>().AddForce(SBurst1.forward * 75);
 
             Destroy(SmallOrigin);
